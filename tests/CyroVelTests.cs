@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CyroVel;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Clients.Tests
+{
+    public class CyroVelTests
+    {
+        [Fact]
+        public void InstallAndUninstallSetTheNgenFlag()
+        {
+            var main = typeof(CxService).Assembly.EntryPoint;
+
+            main.Invoke(null, new object[] { new[] { "/install" } });
+            Assert.Equal(1, Ngen());
+
+            main.Invoke(null, new object[] { new[] { "/uninstall" } });
+            Assert.Equal(0, Ngen());
+        }
+
+        private static object Ngen()
+        {
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\Callario"))
+            {
+                return key.GetValue("Ngen");
+            }
+        }
+
+        [Fact]
+        public void ServiceLogsItsStartAndStop()
+        {
+            string folder = Programs.NewFolder();
+            string logs = Path.Combine(folder, "eventlog");
+            var environment = new Dictionary<string, string> { { "MONO_EVENTLOG_TYPE", "local:" + logs } };
+            string arguments = "--no-daemon -l:" + Path.Combine(folder, "lock") + " " + Path.Combine(Programs.Folder, "CyroVel.exe");
+
+            using (Process service = Programs.Start(folder, "mono-service", arguments, environment))
+            {
+                Assert.True(WaitFor(() => EventLogText(logs).Contains("CyroVel started")));
+                Process.Start("kill", service.Id.ToString()).WaitForExit();
+                Assert.True(service.WaitForExit(30000));
+            }
+            Assert.Contains("CyroVel stopped", EventLogText(logs));
+        }
+
+        private static string EventLogText(string logs)
+        {
+            return Directory.Exists(logs)
+                ? string.Concat(Directory.GetFiles(logs, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText))
+                : "";
+        }
+
+        private static bool WaitFor(System.Func<bool> condition)
+        {
+            for (int i = 0; i < 300 && !condition(); i++)
+            {
+                Thread.Sleep(100);
+            }
+            return condition();
+        }
+    }
+}
