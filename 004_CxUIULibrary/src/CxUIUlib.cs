@@ -553,9 +553,8 @@ namespace CxUIULibrary
                     {
                         bool bSA3Running = false;
 
-                        // GetProcessesByName expects the name without ".exe", so this lookup as
-                        // written finds no match.
-                        Process[] pname = Process.GetProcessesByName("SmartAudio3.exe");
+                        // GetProcessesByName expects the name without ".exe".
+                        Process[] pname = Process.GetProcessesByName("SmartAudio3");
                         if (pname.Length != 0)
                         {
                             // Whether  SmartAudio3.exe is already running
