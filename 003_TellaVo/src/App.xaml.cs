@@ -123,7 +123,7 @@ namespace TellaVo
                         cds.cbData = data.Length;
                         // SendMessage blocks until the target window has handled WM_COPYDATA, so
                         // the buffer stays valid while the receiver copies it.
-                        Win32Helper.SendMessage(hWnd, DEFINE.WM_COPYDATA, IntPtr.Zero, ref cds);
+                        Win32Helper.SendMessage(hWnd, Win32Helper.WM_COPYDATA, IntPtr.Zero, ref cds);
                     }
                 }
                 // This process never owned the mutex, so it is only closed here, not released.
@@ -136,9 +136,8 @@ namespace TellaVo
             {
                 try
                 {
-                    // Logging is switched off here whatever /debug said. The parsed value is only
-                    // exposed through logStatus.
-                    TraceDebugLog.Singleton.SetLogStatus(LogStatus.Disable);
+                    // Logging follows what /debug said; without it the status stays Non.
+                    TraceDebugLog.Singleton.SetLogStatus(_logStatus);
                     _sessionNotifier = new SessionNotificationClient(AppID);
                     _sessionNotifier.SetLocale(Language);
                     // A plug value of "1" or "0" (case-insensitive) replaces any caption and

@@ -290,10 +290,7 @@ namespace TellaVo.Core
         {
             get
             {
-                if (_branding.Contains("&amp;"))
-                {
-                    _branding = SmartAudio.Localization.Properties.Resources.SA_BOAudioEnhancements.Replace("&amp;", "&");
-                }
+                _branding = SmartAudio.Localization.Properties.Resources.SA_BOAudioEnhancements.Replace("&amp;", "&");
                 return _branding;
             }
         }

@@ -65,7 +65,7 @@ namespace TellaVo.Core
         /// <param name="m"></param>
         protected override void WndProc(ref Message m)
         {
-            if (m.Msg == NativeMethods.WM_COPYDATA)
+            if (m.Msg == Win32Helper.WM_COPYDATA)
             {
                 try
                 {

@@ -113,7 +113,22 @@ namespace TellaVo.Core
         // FUNCTION: Write
         //---------------------------------------------------------------
         public void Write(Severity sever, string message)
-        {       
+        {
+            lock (_lockWrite)
+            {
+                try
+                {
+                    // The listener cannot open its file in a missing folder.
+                    if (!Directory.Exists(_appDataFolderPath))
+                    {
+                        Directory.CreateDirectory(_appDataFolderPath);
+                    }
+                    Trace.WriteLine(message, sever.ToString());
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
     
         //---------------------------------------------------------------
