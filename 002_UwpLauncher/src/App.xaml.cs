@@ -44,6 +44,7 @@ namespace UwpLauncher
                 catch (Exception ex)
                 {
                     string msg = "Message:" + ex.Message;
+                    LogTool.LogTool.LOGGER_DEBUG(msg);
                 }
             }
             base.OnStartup(e);
@@ -67,6 +68,19 @@ namespace UwpLauncher
 
         NoSplashScreen = 4
     };
+
+    /// <summary>
+    /// The shell's activation interface, which ApplicationActivationManager implements.
+    /// </summary>
+    [ComImport, Guid("2e941141-7f97-4756-ba1d-9decde894a3d"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    internal interface IApplicationActivationManager
+    {
+        IntPtr ActivateApplication([In] string appUserModelId, [In] string arguments, [In] ActivateOptions options, [Out] out uint processId);
+
+        IntPtr ActivateForFile([In] string appUserModelId, [In] IntPtr itemArray, [In] string verb, [Out] out uint processId);
+
+        IntPtr ActivateForProtocol([In] string appUserModelId, [In] IntPtr itemArray, [Out] out uint processId);
+    }
 
     /// <summary>
     /// ComImport with this Guid makes "new" create the registered COM class; the extern members are
