@@ -42,7 +42,7 @@ namespace Clients.Tests
             using (Process service = Programs.Start(folder, "mono-service", arguments, environment))
             {
                 Assert.True(WaitFor(() => EventLogText(logs).Contains("CyroVel started")));
-                Process.Start("kill", service.Id.ToString()).WaitForExit();
+                Process.Start("/bin/sh", "-c \"kill " + service.Id + "\"").WaitForExit();
                 Assert.True(service.WaitForExit(30000));
             }
             Assert.Contains("CyroVel stopped", EventLogText(logs));
