@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using CxUIULibrary;
 using Microsoft.Win32;
 using Xunit;
@@ -51,10 +50,7 @@ namespace Clients.Tests
 
             Assert.Contains("OnWorkerComplete: null", Run(folder, "/STARTAPP=app.sh,-x"));
             string started = Path.Combine(folder, "started.txt");
-            for (int i = 0; i < 100 && !File.Exists(started); i++)
-            {
-                Thread.Sleep(100);
-            }
+            Assert.True(Programs.WaitFor(() => File.Exists(started)));
             Assert.Equal("-x", File.ReadAllText(started).Trim());
         }
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using CyroVel;
 using Microsoft.Win32;
 using Xunit;
@@ -41,7 +40,7 @@ namespace Clients.Tests
 
             using (Process service = Programs.Start(folder, "mono-service", arguments, environment))
             {
-                Assert.True(WaitFor(() => EventLogText(logs).Contains("CyroVel started")));
+                Assert.True(Programs.WaitFor(() => EventLogText(logs).Contains("CyroVel started")));
                 Process.Start("/bin/sh", "-c \"kill " + service.Id + "\"").WaitForExit();
                 Assert.True(service.WaitForExit(30000));
             }
@@ -53,15 +52,6 @@ namespace Clients.Tests
             return Directory.Exists(logs)
                 ? string.Concat(Directory.GetFiles(logs, "*.log", SearchOption.AllDirectories).Select(File.ReadAllText))
                 : "";
-        }
-
-        private static bool WaitFor(System.Func<bool> condition)
-        {
-            for (int i = 0; i < 300 && !condition(); i++)
-            {
-                Thread.Sleep(100);
-            }
-            return condition();
         }
     }
 }

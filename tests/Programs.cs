@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading;
 
 namespace Clients.Tests
 {
@@ -32,6 +33,18 @@ namespace Clients.Tests
                 start.EnvironmentVariables[variable.Key] = variable.Value;
             }
             return Process.Start(start);
+        }
+
+        /// <summary>
+        /// Polls the condition for up to 30 seconds; true once it holds.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 300 && !condition(); i++)
+            {
+                Thread.Sleep(100);
+            }
+            return condition();
         }
 
         /// <summary>
