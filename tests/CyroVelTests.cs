@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -41,10 +42,21 @@ namespace Clients.Tests
             using (Process service = Programs.Start(folder, "mono-service", arguments, environment))
             {
                 Assert.True(Programs.WaitFor(() => EventLogText(logs).Contains("CyroVel started")));
+                Assert.True(Programs.WaitFor(() => TakesSigterm(service.Id)));
                 Process.Start("/bin/sh", "-c \"kill " + service.Id + "\"").WaitForExit();
                 Assert.True(service.WaitForExit(30000));
             }
             Assert.Contains("CyroVel stopped", EventLogText(logs));
+        }
+
+        /// <summary>
+        /// mono-service catches SIGTERM (bit 0x4000 of SigCgt) only after OnStart, and hears it only once its main
+        /// thread waits in poll: a SIGTERM before the handler ends the process without OnStop, one before the poll is never read.
+        /// </summary>
+        private static bool TakesSigterm(int pid)
+        {
+            string mask = File.ReadLines("/proc/" + pid + "/status").First(line => line.StartsWith("SigCgt:")).Substring("SigCgt:".Length);
+            return (Convert.ToUInt64(mask.Trim(), 16) & 0x4000) != 0 && File.ReadAllText("/proc/" + pid + "/wchan").Contains("poll");
         }
 
         private static string EventLogText(string logs)
