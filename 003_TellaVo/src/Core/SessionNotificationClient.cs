@@ -79,40 +79,44 @@ namespace TellaVo.Core
                         // Shows the notification on a separate thread.
                         Thread toastThread = new Thread(() =>
                         {
-                            string[] Messages = msg.Split(_separators, StringSplitOptions.None);
-
-                            string strCaption = string.Empty;
-                            string strMessage = string.Empty;
-                            bool IsUseDefaultIcon = false;
-
-                            SetLocale(Messages[5]);
-
-                            if (string.Compare(Messages[4], "1", true) == 0)
+                            // One toast at a time: the locale and the resource strings are shared.
+                            lock (_toastMutex)
                             {
-                                strCaption = SmartAudio.Localization.Properties.Resources.SA_HDR_Information;
-                                strMessage = SmartAudio.Localization.Properties.Resources.SA_MSG_DevicePlugged;
-                            }
-                            else if (string.Compare(Messages[4], "0", true) == 0)
-                            {
-                                strCaption = SmartAudio.Localization.Properties.Resources.SA_HDR_Information;
-                                strMessage = SmartAudio.Localization.Properties.Resources.SA_MSG_DeviceUnplugged;
-                            }
-                            else
-                            {
-                                strCaption = Messages[2];
-                                strMessage = Messages[3];
-                            }
+                                string[] Messages = msg.Split(_separators, StringSplitOptions.None);
 
-                            if (string.Compare(Messages[6], "true", true) == 0)
-                            {
-                                IsUseDefaultIcon = true;
-                            }
+                                string strCaption = string.Empty;
+                                string strMessage = string.Empty;
+                                bool IsUseDefaultIcon = false;
 
-                            ShowNotification(strCaption, strMessage, IsUseDefaultIcon);
+                                SetLocale(Messages[5]);
 
-                            if (TraceDebugLog.Singleton.logStatus != App.logStatus)
-                            {
-                                TraceDebugLog.Singleton.SetLogStatus(App.logStatus);
+                                if (string.Compare(Messages[4], "1", true) == 0)
+                                {
+                                    strCaption = SmartAudio.Localization.Properties.Resources.SA_HDR_Information;
+                                    strMessage = SmartAudio.Localization.Properties.Resources.SA_MSG_DevicePlugged;
+                                }
+                                else if (string.Compare(Messages[4], "0", true) == 0)
+                                {
+                                    strCaption = SmartAudio.Localization.Properties.Resources.SA_HDR_Information;
+                                    strMessage = SmartAudio.Localization.Properties.Resources.SA_MSG_DeviceUnplugged;
+                                }
+                                else
+                                {
+                                    strCaption = Messages[2];
+                                    strMessage = Messages[3];
+                                }
+
+                                if (string.Compare(Messages[6], "true", true) == 0)
+                                {
+                                    IsUseDefaultIcon = true;
+                                }
+
+                                ShowNotification(strCaption, strMessage, IsUseDefaultIcon);
+
+                                if (TraceDebugLog.Singleton.logStatus != App.logStatus)
+                                {
+                                    TraceDebugLog.Singleton.SetLogStatus(App.logStatus);
+                                }
                             }
                         });
                         toastThread.Start();
@@ -173,7 +177,7 @@ namespace TellaVo.Core
                     }
 
                     toastXml.LoadXml(string.Format("<toast><visual><binding template='ToastImageAndText04'><image id='1' src='{0}'/><text id='1'>{1}</text><text id='2'>{2}</text></binding></visual></toast>",
-                                                    SecurityElement.Escape(string.Format(@"{0}\{1}", Environment.CurrentDirectory, defaultIconFile)),
+                                                    SecurityElement.Escape(string.Format(@"{0}\{1}", Path.GetDirectoryName(this.GetType().Assembly.Location), defaultIconFile)),
                                                     SecurityElement.Escape(caption), SecurityElement.Escape(message)));
 
                     // Creates Toast.
