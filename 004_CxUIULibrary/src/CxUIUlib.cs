@@ -221,10 +221,12 @@ namespace CxUIULibrary
         {
             try
             {
-                ServiceController sc = new ServiceController();
-                sc.ServiceName = _ServiceName;
+                using (ServiceController sc = new ServiceController())
+                {
+                    sc.ServiceName = _ServiceName;
 
-                return sc.Status == ServiceControllerStatus.Running;
+                    return sc.Status == ServiceControllerStatus.Running;
+                }
             }
             catch (Exception)
             {
@@ -296,9 +298,9 @@ namespace CxUIULibrary
         }
 
         /// <summary>
-        /// The pinned handle is never freed, so the 10000-byte buffer stays pinned. The native side
-        /// reports its text length through bufSize, and those bytes are decoded as ASCII. If it
-        /// writes nothing, the result is an empty string.
+        /// The buffer is pinned only while it is cleared. The native side reports its text length
+        /// through bufSize, and those bytes are decoded as ASCII. If it writes nothing, the result
+        /// is an empty string.
         /// </summary>
         public uint CallGetSupportedSSIDs()
         {
@@ -308,7 +310,9 @@ namespace CxUIULibrary
             {
                 byte[] SupportedSSIDs = new byte[10000];
 
-                MemSet(GCHandle.Alloc(SupportedSSIDs, GCHandleType.Pinned).AddrOfPinnedObject(), 0, SupportedSSIDs.Length);
+                GCHandle pinned = GCHandle.Alloc(SupportedSSIDs, GCHandleType.Pinned);
+                MemSet(pinned.AddrOfPinnedObject(), 0, SupportedSSIDs.Length);
+                pinned.Free();
 
                 Int32 bufSize = 0;
 
@@ -418,8 +422,8 @@ namespace CxUIULibrary
 
         /// <summary>
         /// Redirection is turned off so that a 32-bit process starting a file under the system
-        /// folder gets the native path. If Process.Start throws, the revert call is skipped and the
-        /// result stays RETURN_CODE_ERROR.
+        /// folder gets the native path, and turned back on even if Process.Start throws; the result
+        /// then stays RETURN_CODE_ERROR.
         /// </summary>
         public uint DoCmdLineStartApp()
         {
@@ -432,12 +436,17 @@ namespace CxUIULibrary
                     IntPtr ptr = IntPtr.Zero;
                     Wow64DisableWow64FsRedirection(ref ptr);
 
-                    if (Process.Start(_StartAppExe, _StartAppArg) != null)
+                    try
                     {
-                        ret = RETURN_CODE_SUCCESS;
+                        if (Process.Start(_StartAppExe, _StartAppArg) != null)
+                        {
+                            ret = RETURN_CODE_SUCCESS;
+                        }
                     }
-
-                    Wow64RevertWow64FsRedirection(ptr);
+                    finally
+                    {
+                        Wow64RevertWow64FsRedirection(ptr);
+                    }
                 }
             }
             catch (Exception)
@@ -465,6 +474,7 @@ namespace CxUIULibrary
                 if (rk_p != null)
                 {
                     val = rk_p.GetValue("SvcState");
+                    rk_p.Close();
 
                     if ( Convert.ToInt32(val) == 2 )
                     {
@@ -476,9 +486,11 @@ namespace CxUIULibrary
 
                 /* For Process is 64BIT or ARM64 */
                 RegistryKey rk_p64 = (RegistryKey)localKey.OpenSubKey(@"SOFTWARE\CxUIUSvc");
+                localKey.Close();
                 if (rk_p64 != null)
                 {
                     val = rk_p64.GetValue("SvcState");
+                    rk_p64.Close();
 
                     if (Convert.ToInt32(val) == 2)
                     {
