@@ -1,6 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.ServiceProcess;
 using CyroVel.Util;
+using Microsoft.Win32;
 
 namespace CyroVel
 {
@@ -25,14 +26,14 @@ namespace CyroVel
                     case @"/install":
                         // The Ngen flag is written before installing, so it is already set to 1
                         // even if Installer.Install then throws.
-                        RegistryUtils.Write(global::Microsoft.Win32.RegistryHive.LocalMachine,
+                        RegistryUtils.Write(RegistryHive.LocalMachine,
             GlobalDefinitions.CallarioKey, GlobalDefinitions.NgenRegValue, 1);
                         Installer.Install();
                         break;
                     case @"/uninstall":
                         // Set to 0 before uninstalling; any argument other than these two switches
                         // does nothing and writes no flag.
-                        RegistryUtils.Write(global::Microsoft.Win32.RegistryHive.LocalMachine,
+                        RegistryUtils.Write(RegistryHive.LocalMachine,
             GlobalDefinitions.CallarioKey, GlobalDefinitions.NgenRegValue, 0);
                         Installer.Uninstall();
                         break;
