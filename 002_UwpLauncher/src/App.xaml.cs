@@ -19,13 +19,12 @@ namespace UwpLauncher
                 try
                 {
                     string applicationUserModelId = "";
-                    string aruments = "";
+                    string arguments = "";
                     // Only the first argument is checked, and any value containing "/gui" selects
                     // window mode, so such an id cannot be launched from the command line.
                     if (e.Args.Length >= 1 && e.Args[0].Contains("/gui"))
                     {
-                        MainWindow mainWindow = new MainWindow();
-                        MainWindow = mainWindow;
+                        MainWindow = new MainWindow();
                         // ShowDialog blocks until the window closes, so the Shutdown below runs
                         // only afterwards.
                         MainWindow.ShowDialog();
@@ -36,9 +35,9 @@ namespace UwpLauncher
                         applicationUserModelId = e.Args.Length >= 1 ? e.Args[0] : "";
                         // A missing second argument passes a single space rather than an empty
                         // string.
-                        aruments = e.Args.Length >= 2 ? e.Args[1] : " ";
+                        arguments = e.Args.Length >= 2 ? e.Args[1] : " ";
                         IApplicationActivationManager applicationActivationManager = new ApplicationActivationManager();
-                        applicationActivationManager.ActivateApplication(applicationUserModelId, aruments, ActivateOptions.None, out var pid);
+                        applicationActivationManager.ActivateApplication(applicationUserModelId, arguments, ActivateOptions.None, out var pid);
                     }
                 }
                 catch (Exception ex)
