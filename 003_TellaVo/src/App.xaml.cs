@@ -68,12 +68,12 @@ namespace TellaVo
                     string hideString = arg.Replace("/hidetoast:", "");
                     // Only exactly "1" hides the toast. Any other value, such as "true", leaves it
                     // shown.
-                    hideToast = hideString == "1" ? true : false;
+                    hideToast = hideString == "1";
                 }
                 else if (arg.IndexOf("/enabledhinge:", 0) != -1)
                 {
                     string hingeString = arg.Replace("/enabledhinge:", "");
-                    hingeSensorEnabled = hingeString == "1" ? true : false;
+                    hingeSensorEnabled = hingeString == "1";
                 }
                 else if (arg.IndexOf("/debug:", 0) != -1)
                 {

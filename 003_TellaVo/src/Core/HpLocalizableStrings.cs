@@ -12,7 +12,6 @@ namespace TellaVo.Core
 	public class HpLocalizableStrings : SmartAudioStringTable
     {
         private string _ProfileName = string.Empty;
-        private string _branding = string.Empty;
         /// <summary>
         /// The static constructor runs before the first access to any static member. NamedStrings
         /// therefore already holds the registered instance when first read.
@@ -40,7 +39,7 @@ namespace TellaVo.Core
                 return (name.StartsWith("zh-hant") || name.StartsWith("zh-mo") || name.StartsWith("zh-hk") || name.StartsWith("zh-tw"));
             }
         }
-        private static bool IsChineseSimplfied
+        private static bool IsChineseSimplified
         {
             // Any other "zh-" name counts as Simplified, such as "zh-CN", "zh-SG" or "zh-Hans".
             // The bare "zh" is neither.
@@ -254,7 +253,7 @@ namespace TellaVo.Core
                 {
                     return "優化我的揚聲器:";
                 }
-                else if (IsChineseSimplfied)
+                else if (IsChineseSimplified)
                 {
                     return "优化我的扬声器:";
                 }
@@ -288,11 +287,7 @@ namespace TellaVo.Core
         }
         public string AudioEnhancements
         {
-            get
-            {
-                _branding = SmartAudio.Localization.Properties.Resources.SA_BOAudioEnhancements.Replace("&amp;", "&");
-                return _branding;
-            }
+            get { return SmartAudio.Localization.Properties.Resources.SA_BOAudioEnhancements.Replace("&amp;", "&"); }
         }
         public string Bass
         {
@@ -486,7 +481,7 @@ namespace TellaVo.Core
         public string Title
         {
             // Title always equals AudioControls.
-            get { string tempstring = AudioControls; return tempstring; }
+            get { return AudioControls; }
         }
         #endregion
         public string AudioControls
@@ -503,9 +498,8 @@ namespace TellaVo.Core
                         break;
                     case "zh":
                         {
-                            string name = System.Globalization.CultureInfo.CurrentUICulture.Name.ToLower();
                             // A "zh" name that is not Traditional falls to Simplified. This
-                            // includes the bare "zh", which IsChineseSimplfied itself would
+                            // includes the bare "zh", which IsChineseSimplified itself would
                             // reject.
                             strinner = IsChineseTraditional ? "音訊控制項" : "音频控件";
                         }

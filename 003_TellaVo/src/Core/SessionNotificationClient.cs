@@ -274,11 +274,11 @@ namespace TellaVo.Core
             try
             {
                 //Search for language folder inside same location where executing dll is located
-                FileInfo SampleAssemblyFile = new FileInfo(this.GetType().Assembly.Location);
-                string languageFilePath = SampleAssemblyFile.DirectoryName + @"\Languages" + @"\" + language + @"\" + LocalizationManager.LocaleDLLName;
+                FileInfo assemblyFile = new FileInfo(this.GetType().Assembly.Location);
+                string languageFilePath = assemblyFile.DirectoryName + @"\Languages" + @"\" + language + @"\" + LocalizationManager.LocaleDLLName;
 
                 // The language file must stay inside the Languages folder.
-                string languagesDirectory = Path.GetFullPath(SampleAssemblyFile.DirectoryName + @"\Languages") + @"\";
+                string languagesDirectory = Path.GetFullPath(assemblyFile.DirectoryName + @"\Languages") + @"\";
                 if (!Path.GetFullPath(languageFilePath).StartsWith(languagesDirectory, StringComparison.OrdinalIgnoreCase))
                 {
                     TraceDebugLog.Singleton.Write(Core.Severity.FATALERROR, "LocalizationManager::OverrideResourceManager() Invalid language name (" + language + ")");
