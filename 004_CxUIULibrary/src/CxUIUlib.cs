@@ -33,13 +33,10 @@ namespace CxUIULibrary
         {
             try
             {
-                string _CxUIULibFile = "";
-
                 _InstalledPath = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
                 _CxUIULibINI = _InstalledPath + "\\CxUIULib.ini";
 
-                _CxUIULibFile = _InstalledPath + "\\" + "CxUIULib32.dll";
-                _isCxUIULibFileExist = File.Exists(_CxUIULibFile);
+                _isCxUIULibFileExist = File.Exists(_InstalledPath + "\\" + _CxUIULibFile);
 
                 // Only args[1] is examined. The checks run in sequence, so a later match overrides
                 // an earlier one. The default task is install.
@@ -99,10 +96,9 @@ namespace CxUIULibrary
                 }
 
                 // This must run after _InstalledPath is set, because the native call receives it.
-                // It yields 1 only when the service is running and the native check returns 1.
-                uint _ret = CallVerifyInstalledRegFlagExist();
-
-                _isInstalledFlagFileExist = (_ret == 1) ? true : false;
+                // It yields RETURN_CODE_SUCCESS only when the service is running and the native check
+                // returns it.
+                _isInstalledFlagFileExist = CallVerifyInstalledRegFlagExist() == RETURN_CODE_SUCCESS;
 
                 string[] lines = System.IO.File.ReadAllLines(_CxUIULibINI);
 
@@ -485,7 +481,7 @@ namespace CxUIULibrary
                 RegistryKey localKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
 
                 /* For Process is 64BIT or ARM64 */
-                RegistryKey rk_p64 = (RegistryKey)localKey.OpenSubKey(@"SOFTWARE\CxUIUSvc");
+                RegistryKey rk_p64 = localKey.OpenSubKey(@"SOFTWARE\CxUIUSvc");
                 localKey.Close();
                 if (rk_p64 != null)
                 {
@@ -566,8 +562,8 @@ namespace CxUIULibrary
                         bool bSA3Running = false;
 
                         // GetProcessesByName expects the name without ".exe".
-                        Process[] pname = Process.GetProcessesByName("SmartAudio3");
-                        if (pname.Length != 0)
+                        Process[] processes = Process.GetProcessesByName("SmartAudio3");
+                        if (processes.Length != 0)
                         {
                             // Whether  SmartAudio3.exe is already running
                             bSA3Running = true;
